@@ -18,6 +18,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             _nomeEtiqueta = pNomeEtiqueta;
             _idioma = pIdioma;
             picBoxModeloImp.ImageLocation = caminhoImagem;
+            XmlIdiomas.Load(caminhoApp + @"\Idiomas.xml");
+            CarregarXmlIdiomas();
         }
 
         private void picBoxModeloImp_DoubleClick(object sender, EventArgs e)

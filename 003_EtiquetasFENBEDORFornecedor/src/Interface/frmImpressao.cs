@@ -14,6 +14,7 @@ using System.Xml;
 using EtiquetasFENBEDORFornecedor.Logica.CLASSES;
 using EtiquetasFENBEDORFornecedor.Logica.XML;
 using EtiquetasFENBEDORFornecedor.MensagemEspera;
+using Etiqueta = EtiquetasFENBEDORFornecedor.Logica.XML.Etiqueta;
 
 namespace EtiquetasFENBEDORFornecedor.Interface
 {
@@ -2281,6 +2282,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             this.Name = "frmImpressao";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Finalizadores para impressão de etiqueta";
+            this.Load += new EventHandler(this.frmImpressao_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabGeral.ResumeLayout(false);
             this.tabGeral.PerformLayout();

@@ -1,0 +1,1 @@
+^XA^FX placeholder for the E:ARIALBLK.TTF font download^FS^XZ
