@@ -291,6 +291,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                         // Sent for every language, including one with no font files. The file name
                         // is .dpl for every language.
                         ImpressaoEtiquetas.SendFileToPrinter(printDialog1.PrinterSettings.PrinterName, diretorioAPP + "\\ComandosEtiqueta.dpl");
+                        impressaoRealizada = true;
                     }
                 }
             }
@@ -312,10 +313,14 @@ namespace EtiquetasFENBEDORFornecedor.Interface
 
         private void cbModelo_Click(object sender, EventArgs e)
         {
-            // Clearing the location first makes the box reload the image even when the same path
-            // is set again. The preview is <model code>.JPG in the application folder.
+            // The preview is <model code>.JPG in the application folder. Mono's PictureBox can't
+            // start a second load while one is running, so the picture already asked for is not
+            // asked for again.
+            string imagem = diretorioAPP + "\\" + comboModelo.SelectedValue + ".JPG";
+            if (picBoxModeloImp.ImageLocation == imagem)
+                return;
             picBoxModeloImp.ImageLocation = null;
-            this.picBoxModeloImp.ImageLocation = diretorioAPP + "\\" + comboModelo.SelectedValue + ".JPG";
+            this.picBoxModeloImp.ImageLocation = imagem;
         }
 
         private void cbModelo_SelectedIndexChanged(object sender, EventArgs e)
@@ -1257,10 +1262,11 @@ namespace EtiquetasFENBEDORFornecedor.Interface
 
 
                 // The price text uses a comma decimal. The comma is swapped for a point before
-                // parsing, the value is divided by k, and truncar_valor is applied with 2 places.
+                // parsing as an invariant number, the value is divided by k, and truncar_valor is
+                // applied with 2 places.
                 // A k of 0 gives an infinite double, and the cast to decimal then throws.
                 string precoParcela = preco.Replace(',', '.');
-                double vlrParcela = Convert.ToDouble(precoParcela);
+                double vlrParcela = Convert.ToDouble(precoParcela, System.Globalization.CultureInfo.InvariantCulture);
                 vlrParcela = vlrParcela / qtdParcelaNumero;
 
                 TrataCasasDecimais truncar = new TrataCasasDecimais();
@@ -1297,7 +1303,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
 
 
                 string precoParcela = preco.Replace(',', '.');
-                double vlrParcela = Convert.ToDouble(precoParcela);
+                double vlrParcela = Convert.ToDouble(precoParcela, System.Globalization.CultureInfo.InvariantCulture);
                 vlrParcela = vlrParcela / qtdParcelaNumero;
 
                 TrataCasasDecimais truncar = new TrataCasasDecimais();

@@ -244,13 +244,13 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                     {
                         foreach (PackItem pack in item.DetalhamentoPacksItem)
                         {
-                            if (dadosCombo[1] == pack.CodigoPack)
+                            if (dadosCombo[0] == pack.CodigoPack)
                             {
                                 foreach (Distribuicao filial in pack.Distribuicao)
                                 {
                                     if (filial.FilialDestino.ToString() == comboFilial.SelectedValue.ToString())
                                     {
-                                        carregarLabelQtd(qtdPadrao);
+                                        carregarLabelQtd(filial.QuantidadeFilialDestino);
                                     }
 
                                 }
