@@ -230,7 +230,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                 backgroundWorker.ReportProgress(dataLength); //envia percentual
                 //Mostra msg final que o FTP mostra que todos os arquivos estão atualizados
                 MessageBox.Show(msgSistemaAtualizado, tituloMsgSistemaAtualizado, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                Application.Exit();
+                //Encerra o programa (sob o Mono, Application.Exit chamado pelo worker não o encerra)
+                Environment.Exit(0);
 
 
             }
