@@ -1800,7 +1800,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                     }
                 }
 
-                coluna4 = colunaCod + 228;
+                coluna4 = colunaCod + 190;
                 linha4 = linha4 + 24;
 
                 comandoOriginal.Append("^FT" + Convert.ToString(coluna5) + "," + Convert.ToString(linha5) + "^A@N,20,20,E:ARIALBLK.TTF^FD" + totalPorTamanho.ToString().PadLeft(5, ' ') + "^FS".Trim());
@@ -1980,7 +1980,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                     }
                 }
 
-                coluna4 = colunaCod + 246;
+                coluna4 = colunaCod + 238;
                 linha4 = linha4 - 30;
 
                 comandoOriginal.Append("1911350" + Convert.ToString(linha5).PadLeft(4, '0') + Convert.ToString(coluna5).PadLeft(4, '0') + totalPorTamanho.ToString().PadLeft(5, ' '));
