@@ -108,10 +108,10 @@ namespace EtiquetasTests
     /// </summary>
     public static class Dialogos
     {
-        public static List<string> Fechando(Action acao)
+        public static List<string> Fechando(Action acao, params Form[] manter)
         {
             List<string> textos = new List<string>();
-            HashSet<Form> abertos = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            HashSet<Form> abertos = new HashSet<Form>(Application.OpenForms.Cast<Form>().Concat(manter));
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {

@@ -58,6 +58,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
         private string msgImpressoraOffline = "";
         private string msgModeloEtiqueta = "";
         private string txtModeloPadraoTexto = "";
+        private bool carregandoImagem = false;
+        private string imagemPendente = null;
 
         /// <summary>
         /// Exposes impressaoRealizada for the caller after the form closes.
@@ -313,14 +315,24 @@ namespace EtiquetasFENBEDORFornecedor.Interface
 
         private void cbModelo_Click(object sender, EventArgs e)
         {
-            // The preview is <model code>.JPG in the application folder. Mono's PictureBox can't
-            // start a second load while one is running, so the picture already asked for is not
-            // asked for again.
-            string imagem = diretorioAPP + "\\" + comboModelo.SelectedValue + ".JPG";
-            if (picBoxModeloImp.ImageLocation == imagem)
+            // Clearing the location first makes the box reload the image even when the same path
+            // is set again. The preview is <model code>.JPG in the application folder. Mono's
+            // PictureBox takes one load at a time, so a picture asked for during a load waits for
+            // it to end.
+            imagemPendente = diretorioAPP + "\\" + comboModelo.SelectedValue + ".JPG";
+            if (carregandoImagem)
                 return;
+            carregandoImagem = true;
             picBoxModeloImp.ImageLocation = null;
-            this.picBoxModeloImp.ImageLocation = imagem;
+            this.picBoxModeloImp.ImageLocation = imagemPendente;
+            imagemPendente = null;
+        }
+
+        private void picBoxModeloImp_LoadCompleted(object sender, AsyncCompletedEventArgs e)
+        {
+            carregandoImagem = false;
+            if (imagemPendente != null)
+                cbModelo_Click(this, null);
         }
 
         private void cbModelo_SelectedIndexChanged(object sender, EventArgs e)
@@ -2206,6 +2218,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             this.picBoxModeloImp.SizeMode = PictureBoxSizeMode.StretchImage;
             this.picBoxModeloImp.TabIndex = 4;
             this.picBoxModeloImp.TabStop = false;
+            this.picBoxModeloImp.LoadCompleted += new AsyncCompletedEventHandler(this.picBoxModeloImp_LoadCompleted);
             // 
             // txtModeloPadrao
             // 
