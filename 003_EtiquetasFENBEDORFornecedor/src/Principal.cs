@@ -211,6 +211,9 @@ namespace EtiquetasFENBEDORFornecedor
                     // locked.
                     GridItensOC.Columns[0].Width =30;
                     GridItensOC.Columns[0].HeaderText = "Sel.";
+                    // Mono binds a plain list read-only, so the two editable columns are opened.
+                    GridItensOC.Columns[0].ReadOnly = false;
+                    GridItensOC.Columns[1].ReadOnly = false;
                     GridItensOC.Columns[2].ReadOnly = true;
                     GridItensOC.Columns[3].ReadOnly = true;
                     GridItensOC.Columns[4].ReadOnly = true;
@@ -242,6 +245,9 @@ namespace EtiquetasFENBEDORFornecedor
                     // only these remain editable.
                     GridItensOC.Columns[0].Width = 30;
                     GridItensOC.Columns[0].HeaderText = "Sel.";
+                    // Mono binds a plain list read-only, so the two editable columns are opened.
+                    GridItensOC.Columns[0].ReadOnly = false;
+                    GridItensOC.Columns[1].ReadOnly = false;
                     GridItensOC.Columns[2].ReadOnly = true;
                     GridItensOC.Columns[3].ReadOnly = true;
                     GridItensOC.Columns[4].ReadOnly = true;

@@ -116,6 +116,7 @@ namespace EtiquetasTests
                 Privado.Chamar(p, "GridModelosImpressao_CellClick", p, null);
                 Assert.Equal(new[] { "1002", "1002" }, itens.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Codigo"].Value.ToString()));
 
+                Assert.Equal(new[] { false, false, true, true, true, true, true, true, true }, itens.Columns.Cast<DataGridViewColumn>().Select(c => c.ReadOnly));
                 OrdemCompra ordem = Privado.Campo<OrdemCompra>(p, "ordemCompra");
                 VariacaoItem az42 = ordem.ItensOrdemCompra[1].DetalhamentoVariacoesItem[1];
                 itens[1, 1].Value = "7";
