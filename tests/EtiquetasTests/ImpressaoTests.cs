@@ -195,6 +195,20 @@ namespace EtiquetasTests
         }
 
         [Fact]
+        public void TelaDeEsperaContaOTempoEFechaSozinha()
+        {
+            using (EtiquetasFENBEDORFornecedor.MensagemEspera.frmMensagem espera = new EtiquetasFENBEDORFornecedor.MensagemEspera.frmMensagem(2, 1, 2, "English"))
+            {
+                Stopwatch relogio = Stopwatch.StartNew();
+                espera.ShowDialog();
+                Assert.InRange(relogio.Elapsed.TotalSeconds, 1.5, 10);
+                Assert.Equal("Please wait", espera.Text);
+                Assert.Equal("Step 1 of 2", Privado.Campo<Label>(espera, "lblEtapa").Text);
+                Assert.Equal("0 seconds", Privado.Campo<Label>(espera, "lblTempo").Text);
+            }
+        }
+
+        [Fact]
         public void ArquivoChegaAImpressoraEFilaDesativadaEOffline()
         {
             string recebido = Environment.GetEnvironmentVariable("ETIQUETAS_SAIDA") ?? "/tmp/etiquetas/Etiquetas.prn";

@@ -28,16 +28,16 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
             // lblAguarde
             // 
             this.lblAguarde.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblAguarde.Location = new System.Drawing.Point(12, 12);
+            this.lblAguarde.Location = new System.Drawing.Point(12, 8);
             this.lblAguarde.Name = "lblAguarde";
-            this.lblAguarde.Size = new System.Drawing.Size(400, 40);
+            this.lblAguarde.Size = new System.Drawing.Size(400, 30);
             this.lblAguarde.TabIndex = 0;
             this.lblAguarde.Text = "Aguarde, a impressora está recebendo a fonte...";
             this.lblAguarde.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // lblEtapa
             // 
-            this.lblEtapa.Location = new System.Drawing.Point(12, 56);
+            this.lblEtapa.Location = new System.Drawing.Point(12, 40);
             this.lblEtapa.Name = "lblEtapa";
             this.lblEtapa.Size = new System.Drawing.Size(400, 16);
             this.lblEtapa.TabIndex = 1;
@@ -45,14 +45,14 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
             // 
             // pBar
             // 
-            this.pBar.Location = new System.Drawing.Point(12, 78);
+            this.pBar.Location = new System.Drawing.Point(12, 60);
             this.pBar.Name = "pBar";
             this.pBar.Size = new System.Drawing.Size(400, 16);
             this.pBar.TabIndex = 2;
             // 
             // lblTempo
             // 
-            this.lblTempo.Location = new System.Drawing.Point(12, 100);
+            this.lblTempo.Location = new System.Drawing.Point(12, 80);
             this.lblTempo.Name = "lblTempo";
             this.lblTempo.Size = new System.Drawing.Size(400, 16);
             this.lblTempo.TabIndex = 3;
@@ -67,7 +67,7 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(424, 128);
+            this.ClientSize = new System.Drawing.Size(424, 104);
             this.ControlBox = false;
             this.Controls.Add(this.lblAguarde);
             this.Controls.Add(this.lblEtapa);
