@@ -27,11 +27,6 @@ namespace System.Management
             this.objetos = objetos;
         }
 
-        public int Count
-        {
-            get { return objetos.Count; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return objetos.GetEnumerator();

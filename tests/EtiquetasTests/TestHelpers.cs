@@ -39,7 +39,7 @@ namespace EtiquetasTests
 
         public void Dispose()
         {
-            foreach (string arquivo in copiados.Concat(new[] { "ComandosEtiqueta.dpl" }.Select(a => Path.Combine(Programa, a))))
+            foreach (string arquivo in copiados)
                 File.Delete(arquivo);
         }
 
