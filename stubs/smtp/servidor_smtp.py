@@ -1,7 +1,7 @@
 #!/usr/bin/python3
 """Local SMTP server for the libraries' example and tests (Debian's python3-aiosmtpd): STARTTLS
-with the given certificate, AUTH (LOGIN/PLAIN) for one user, and every message received written
-to the given folder as a .eml file.
+with the given certificate, AUTH (LOGIN/PLAIN) for one user, required before sending, and every
+message received written to the given folder as a .eml file.
 Usage: servidor_smtp.py PORT CERT KEY USER PASSWORD FOLDER"""
 import os
 import ssl
@@ -26,7 +26,8 @@ class Caixa:
 
 def autenticar(server, session, envelope, mechanism, auth_data):
     ok = auth_data.login.decode() == usuario and auth_data.password.decode() == senha
-    return AuthResult(success=ok)
+    # handled=False: a refused login is answered with 535 at once, as a real server does.
+    return AuthResult(success=ok, handled=False)
 
 
 tls = ssl.create_default_context(ssl.Purpose.CLIENT_AUTH)
@@ -34,7 +35,8 @@ tls = ssl.create_default_context(ssl.Purpose.CLIENT_AUTH)
 tls.set_ciphers("DEFAULT:@SECLEVEL=0")
 tls.load_cert_chain(certificado, chave)
 controlador = Controller(Caixa(), hostname="127.0.0.1", port=int(porta), tls_context=tls,
-                         require_starttls=True, authenticator=autenticar, auth_require_tls=True)
+                         require_starttls=True, authenticator=autenticar, auth_require_tls=True,
+                         auth_required=True)
 controlador.start()
 try:
     while True:

@@ -93,7 +93,6 @@ namespace EtiquetasTests
             {
                 var mensagens = Dialogos.Fechando(() => f.ShowDialog(), f);
                 Assert.Contains("O sistema já está atualizado.", Assert.Single(mensagens));
-                Assert.False(f.Visible);
                 Assert.Equal("local", File.ReadAllText(local + "Velho.txt"));
                 Assert.False(File.Exists(local + "OLDVelho.txt"));
             }

@@ -70,7 +70,9 @@ namespace EtiquetasTests
                 new Email("127.0.0.1", 2525, "etiquetas", crypt.Encrypt("etiquetas"), "loja@exemplo.test", "fornecedor@exemplo.test", assunto, "<p>ok</p>").EnviaEmail();
                 Assert.Contains(Directory.GetFiles(Path.Combine(pasta, "caixa")), a => File.ReadAllText(a).Contains("Subject: " + assunto));
 
-                Assert.Throws<System.Net.Mail.SmtpException>(() => new Email("127.0.0.1", 1, "etiquetas", crypt.Encrypt("etiquetas"), "loja@exemplo.test", "fornecedor@exemplo.test", assunto, "x").EnviaEmail());
+                int recebidos = Directory.GetFiles(Path.Combine(pasta, "caixa")).Length;
+                Assert.Throws<System.Net.Mail.SmtpException>(() => new Email("127.0.0.1", 2525, "etiquetas", crypt.Encrypt("senha_errada"), "loja@exemplo.test", "fornecedor@exemplo.test", assunto, "x").EnviaEmail());
+                Assert.Equal(recebidos, Directory.GetFiles(Path.Combine(pasta, "caixa")).Length);
             }
             finally
             {

@@ -204,7 +204,6 @@ namespace EtiquetasTests
                 Assert.InRange(relogio.Elapsed.TotalSeconds, 1.5, 10);
                 Assert.Equal("Please wait", espera.Text);
                 Assert.Equal("Step 1 of 2", Privado.Campo<Label>(espera, "lblEtapa").Text);
-                Assert.Equal("0 seconds", Privado.Campo<Label>(espera, "lblTempo").Text);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using EtiquetasFENBEDORFornecedor;
 using EtiquetasFENBEDORFornecedor.Interface;
@@ -152,10 +153,40 @@ namespace EtiquetasTests
         }
 
         [Fact]
-        public void ImagemAmpliadaTemTituloNoIdioma()
+        public void CliqueNaImagemDoModeloAbreAAmpliacao()
         {
-            using (frmImagemAmpliada f = new frmImagemAmpliada(Path.Combine(PastaDoPrograma.Programa, "E01.JPG"), "E01", "English"))
-                Assert.Equal("Label model picture", f.Text);
+            using (Principal p = Abrir())
+            {
+                // No picture shown: nothing opens.
+                Assert.Empty(Dialogos.Fechando(() => Privado.Chamar(p, "pBoxModeloImp_Click", p, EventArgs.Empty)));
+
+                Carregar(p, PastaDoPrograma.Exemplo, 0);
+                DataGridView modelos = Controle<DataGridView>(p, "GridModelosImpressao");
+                Tela.Esperar();
+                modelos.CurrentCell = modelos.Rows[0].Cells[0];
+                Privado.Chamar(p, "GridModelosImpressao_CellClick", p, null);
+                Tela.Esperar();
+                string janela = Assert.Single(Dialogos.Fechando(() => Privado.Chamar(p, "pBoxModeloImp_Click", p, EventArgs.Empty), p));
+                Assert.StartsWith("Imagem padrão da etiqueta|", janela);
+            }
+        }
+
+        [Fact]
+        public void FecharEncerraOPrograma()
+        {
+            // Application.Exit leaves a quit for its own thread's message loop, so the program runs
+            // on a thread of its own, as Program.Main runs it, and later tests keep theirs.
+            Principal p = null;
+            Thread programa = new Thread(() =>
+            {
+                p = new Principal();
+                p.Shown += delegate { Privado.Chamar(p, "btnFechar_Click", p, EventArgs.Empty); };
+                Application.Run(p);
+            });
+            programa.SetApartmentState(ApartmentState.STA);
+            programa.Start();
+            Assert.True(programa.Join(TimeSpan.FromSeconds(30)));
+            Assert.True(p.IsDisposed);
         }
     }
 }

@@ -21,7 +21,6 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
             this.lblAguarde = new System.Windows.Forms.Label();
             this.lblEtapa = new System.Windows.Forms.Label();
             this.pBar = new System.Windows.Forms.ProgressBar();
-            this.lblTempo = new System.Windows.Forms.Label();
             this.timer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
@@ -50,14 +49,6 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
             this.pBar.Size = new System.Drawing.Size(400, 16);
             this.pBar.TabIndex = 2;
             // 
-            // lblTempo
-            // 
-            this.lblTempo.Location = new System.Drawing.Point(12, 80);
-            this.lblTempo.Name = "lblTempo";
-            this.lblTempo.Size = new System.Drawing.Size(400, 16);
-            this.lblTempo.TabIndex = 3;
-            this.lblTempo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
             // timer
             // 
             this.timer.Interval = 1000;
@@ -72,7 +63,6 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
             this.Controls.Add(this.lblAguarde);
             this.Controls.Add(this.lblEtapa);
             this.Controls.Add(this.pBar);
-            this.Controls.Add(this.lblTempo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "frmMensagem";
             this.ShowIcon = false;
@@ -89,7 +79,6 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
         private System.Windows.Forms.Label lblAguarde;
         private System.Windows.Forms.Label lblEtapa;
         private System.Windows.Forms.ProgressBar pBar;
-        private System.Windows.Forms.Label lblTempo;
         private System.Windows.Forms.Timer timer;
     }
 }

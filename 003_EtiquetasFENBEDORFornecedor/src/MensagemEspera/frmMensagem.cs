@@ -18,7 +18,6 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
         private int _etapaAtual;
         private int _etapaTotal;
         private string msgEtapa = "";
-        private string msgSegundos = "";
 
         public frmMensagem(int tempo, int etapaAtual, int etapaTotal, string idioma)
         {
@@ -59,7 +58,6 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
         private void AtualizaTextos()
         {
             lblEtapa.Text = string.Format(msgEtapa, _etapaAtual, _etapaTotal);
-            lblTempo.Text = string.Format(msgSegundos, _tempo);
         }
 
         /// <summary>
@@ -79,7 +77,6 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
 
                                 this.Text = xmlNodeIdioma.SelectSingleNode(this.Name).InnerText;
                                 msgEtapa = xmlNodeIdioma.SelectSingleNode("msgEtapa").InnerText;
-                                msgSegundos = xmlNodeIdioma.SelectSingleNode("msgSegundos").InnerText;
                             }
         }
     }
