@@ -17,7 +17,6 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
         private int _tempo;
         private int _etapaAtual;
         private int _etapaTotal;
-        private string msgEtapa = "";
 
         public frmMensagem(int tempo, int etapaAtual, int etapaTotal, string idioma)
         {
@@ -34,7 +33,6 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
             pBar.Minimum = 0;
             pBar.Maximum = tempo;
             pBar.Value = 0;
-            AtualizaTextos();
         }
 
         private void frmMensagem_Load(object sender, EventArgs e)
@@ -47,17 +45,11 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
             _tempo--;
             if (pBar.Value < pBar.Maximum)
                 pBar.Value++;
-            AtualizaTextos();
             if (_tempo <= 0)
             {
                 timer.Stop();
                 this.Close();
             }
-        }
-
-        private void AtualizaTextos()
-        {
-            lblEtapa.Text = string.Format(msgEtapa, _etapaAtual, _etapaTotal);
         }
 
         /// <summary>
@@ -76,7 +68,7 @@ namespace EtiquetasFENBEDORFornecedor.MensagemEspera
                                         c.Text = xmlNodeIdioma.SelectSingleNode(c.Name).InnerText;
 
                                 this.Text = xmlNodeIdioma.SelectSingleNode(this.Name).InnerText;
-                                msgEtapa = xmlNodeIdioma.SelectSingleNode("msgEtapa").InnerText;
+                                lblEtapa.Text = string.Format(xmlNodeIdioma.SelectSingleNode("msgEtapa").InnerText, _etapaAtual, _etapaTotal);
                             }
         }
     }
