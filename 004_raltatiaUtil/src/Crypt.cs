@@ -117,7 +117,7 @@ namespace raltatia.Util
 
         public virtual string Encrypt(string plainText)
         {
-            Byte[] inputByteArray = System.Text.ASCIIEncoding.ASCII.GetBytes(plainText);
+            Byte[] inputByteArray = System.Text.Encoding.UTF8.GetBytes(plainText);
             Byte[] keyArray = GetKey();
             _algorithm.Key = keyArray;
             SetIV();

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net.Mail;
 using System.Net;
 
@@ -28,7 +29,7 @@ namespace raltatia.Util
             txt = txt.Replace("ê", "");
             txt = txt.Replace("î", "");
             txt = txt.Replace("ô", "");
-            txt = txt.Replace("ô", "");
+            txt = txt.Replace("û", "");
 
             txt = txt.Replace("ä", "");
             txt = txt.Replace("ë", "");
@@ -167,20 +168,25 @@ namespace raltatia.Util
             try
             {
                 Crypt oCrypto = new Crypt(CryptProvider.TripleDES);
-                oCrypto.Key = "YOUR_EMAIL_KEY";
+                //A chave da senha vem da configuração do programa (appSettings "ChaveEmail")
+                oCrypto.Key = ConfigurationManager.AppSettings["ChaveEmail"];
 
-                System.Net.Mail.MailMessage email = new MailMessage(this.remetente, this.destinatario, this.titulo, this.texto);
-                email.IsBodyHtml = true;
+                using (System.Net.Mail.MailMessage email = new MailMessage(this.remetente, this.destinatario, this.titulo, this.texto))
+                {
+                    email.IsBodyHtml = true;
 
-                NetworkCredential credenciais = new NetworkCredential(this.usuario, oCrypto.Decrypt(this.senha));
+                    NetworkCredential credenciais = new NetworkCredential(this.usuario, oCrypto.Decrypt(this.senha));
 
-                //Smtp Client para o Envio dos email
-                SmtpClient oSmtpClient = new SmtpClient(this.smtp, this.porta);
-                oSmtpClient.EnableSsl = true;
-                oSmtpClient.UseDefaultCredentials = false;
-                oSmtpClient.Credentials = credenciais;
+                    //Smtp Client para o Envio dos email
+                    using (SmtpClient oSmtpClient = new SmtpClient(this.smtp, this.porta))
+                    {
+                        oSmtpClient.EnableSsl = true;
+                        oSmtpClient.UseDefaultCredentials = false;
+                        oSmtpClient.Credentials = credenciais;
 
-                oSmtpClient.Send(email);
+                        oSmtpClient.Send(email);
+                    }
+                }
             }
             catch (Exception e)
             {

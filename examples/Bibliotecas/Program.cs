@@ -135,9 +135,9 @@ namespace Exemplo
             ServicePointManager.ServerCertificateValidationCallback = (s, certificado, cadeia, erros) =>
                 certificado != null && certificado.GetCertHashString() == confiavel.GetCertHashString();
 
-            // EnviaEmail takes the password encrypted with its own key.
+            // EnviaEmail takes the password encrypted with the key in the setting ChaveEmail.
             Crypt crypt = new Crypt(CryptProvider.TripleDES);
-            crypt.Key = "YOUR_EMAIL_KEY";
+            crypt.Key = System.Configuration.ConfigurationManager.AppSettings["ChaveEmail"];
             Email email = new Email(args[1], Convert.ToInt32(args[2]), args[3], crypt.Encrypt(args[4]), args[5], args[6],
                 "Etiquetas FENBEDOR", "<p>Mensagem de teste do exemplo.</p>");
             email.EnviaEmail();

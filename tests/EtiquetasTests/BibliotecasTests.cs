@@ -66,7 +66,8 @@ namespace EtiquetasTests
             try
             {
                 string assunto = "Teste " + Guid.NewGuid();
-                Crypt crypt = new Crypt(CryptProvider.TripleDES) { Key = "YOUR_EMAIL_KEY" };
+                // The password is encrypted with the key in the test's configuration (ChaveEmail).
+                Crypt crypt = new Crypt(CryptProvider.TripleDES) { Key = "chave de teste do e-mail" };
                 new Email("127.0.0.1", 2525, "etiquetas", crypt.Encrypt("etiquetas"), "loja@exemplo.test", "fornecedor@exemplo.test", assunto, "<p>ok</p>").EnviaEmail();
                 Assert.Contains(Directory.GetFiles(Path.Combine(pasta, "caixa")), a => File.ReadAllText(a).Contains("Subject: " + assunto));
 
