@@ -51,9 +51,9 @@ namespace GeneXus.Programs
          objacriptne.AV10Encryp = aP2_EncrypDecryp;
          objacriptne.initialize();
          ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(objacriptne.executePrivateCatch));
-         aP0_Senha=this.AV9Senha;
-         aP1_Key=this.AV8Key;
-         aP2_EncrypDecryp=this.AV10Encryp;
+         aP0_Senha=objacriptne.AV9Senha;
+         aP1_Key=objacriptne.AV8Key;
+         aP2_EncrypDecryp=objacriptne.AV10Encryp;
       }
 
       private void executePrivateCatch( object stateInfo )

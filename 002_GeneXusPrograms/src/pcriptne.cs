@@ -53,9 +53,9 @@ namespace GeneXus.Programs
          objpcriptne.AV4EncrypD = aP2_EncrypDecryp;
          objpcriptne.initialize();
          ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(objpcriptne.executePrivateCatch));
-         aP0_Senha=this.AV2Senha;
-         aP1_Key=this.AV3Key;
-         aP2_EncrypDecryp=this.AV4EncrypD;
+         aP0_Senha=objpcriptne.AV2Senha;
+         aP1_Key=objpcriptne.AV3Key;
+         aP2_EncrypDecryp=objpcriptne.AV4EncrypD;
       }
 
       private void executePrivateCatch( object stateInfo )

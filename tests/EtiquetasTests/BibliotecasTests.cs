@@ -32,6 +32,15 @@ namespace EtiquetasTests
             Assert.NotEqual("1.3", Cripto(cifrado, "Outra chave", 0));
             Assert.Equal(Cripto("1.3", GeneXus.Encryption.Crypto.GetEncryptionKey(), 1), Cripto("1.3", "  ", 1));
             Assert.Equal("1.3", Cripto(Cripto("1.3", "", 1), "", 0));
+
+            // The submitted run goes on in the background: the caller keeps its values or gets
+            // the results.
+            string senha = "1.3", chave = "Chave de teste";
+            short modo = 1;
+            new pcriptne().executeSubmit(ref senha, ref chave, ref modo);
+            Assert.Contains(senha, new[] { "1.3", cifrado });
+            Assert.Equal("Chave de teste", chave);
+            Assert.Equal(1, modo);
         }
 
         [Fact]
