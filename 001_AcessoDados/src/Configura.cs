@@ -156,7 +156,11 @@ namespace AcessoDados
             config.AppSettings.Settings["Base" + conexao].Value = database;
             config.AppSettings.Settings["Porta" + conexao].Value = porta;
             config.AppSettings.Settings["Usuario" + conexao].Value = usuario;
-            config.AppSettings.Settings["Senha" + conexao].Value = senha;
+            // The password is kept encrypted, with the same provider and key as the connection
+            // string, and DadosConfiguracao decrypts it.
+            raltatia.Util.Crypt cripto = new raltatia.Util.Crypt(raltatia.Util.CryptProvider.TripleDES);
+            cripto.Key = "<CHAVE_CRIPTOGRAFIA>";
+            config.AppSettings.Settings["Senha" + conexao].Value = cripto.Encrypt(senha);
             config.Save(ConfigurationSaveMode.Modified);
             ConfigurationManager.RefreshSection("appSettings");
             ConfigurationManager.RefreshSection("connectionString");
@@ -185,7 +189,9 @@ namespace AcessoDados
             t = "Usuario" + conexao;
             usuario = config.AppSettings.Settings[t].Value;
             t = "Senha" + conexao;
-            senha = config.AppSettings.Settings[t].Value;
+            raltatia.Util.Crypt cripto = new raltatia.Util.Crypt(raltatia.Util.CryptProvider.TripleDES);
+            cripto.Key = "<CHAVE_CRIPTOGRAFIA>";
+            senha = cripto.Decrypt(config.AppSettings.Settings[t].Value);
         }
     }
 }

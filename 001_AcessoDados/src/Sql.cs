@@ -9,8 +9,8 @@ namespace AcessoDados
 
     /// <summary>
     /// Runs commands on the connection chosen in configuration. Parameters are added through
-    /// addParametro and accumulate: the lists are never cleared here, so every later call on the
-    /// same instance sends all earlier parameters too.
+    /// addParametro and serve the next operation only: each operation clears the lists when it
+    /// ends, so a later call on the same instance sends just the parameters added for it.
     /// </summary>
     public class Sql
     {
@@ -70,11 +70,9 @@ namespace AcessoDados
                     // throws.
                     param[i].Value = valoresParametros[i];
 
-                    // Types line up by position only. Since the typed overload of addParametro is
-                    // the only one that appends a type, mixing overloads shifts types onto the
-                    // wrong parameters; parameters past the end of the list keep the provider's
-                    // default type.
-                    if (tiposParametros.Count > i)
+                    // Types line up by position: the untyped overload of addParametro appends
+                    // null, so that parameter keeps the provider's default type.
+                    if (tiposParametros.Count > i && tiposParametros[i] != null)
                     {
                         param[i].DbType = (DbType)tiposParametros[i];
                     }
@@ -99,6 +97,9 @@ namespace AcessoDados
             finally
             {
                 conn.Close();
+                parametros.Clear();
+                valoresParametros.Clear();
+                tiposParametros.Clear();
             }
         }
 
@@ -123,7 +124,7 @@ namespace AcessoDados
                 param[i].ParameterName = InicialParametro + parametros[i].ToString();
                 param[i].Value = valoresParametros[i];
 
-                if (tiposParametros.Count > i)
+                if (tiposParametros.Count > i && tiposParametros[i] != null)
                 {
                     param[i].DbType = (DbType)tiposParametros[i];
                 }
@@ -146,6 +147,9 @@ namespace AcessoDados
             finally
             {
                 conn.Close();
+                parametros.Clear();
+                valoresParametros.Clear();
+                tiposParametros.Clear();
             }
         }
 
@@ -168,7 +172,7 @@ namespace AcessoDados
                 param[i].ParameterName = InicialParametro + parametros[i].ToString();
                 param[i].Value = valoresParametros[i];
 
-                if (tiposParametros.Count > i)
+                if (tiposParametros.Count > i && tiposParametros[i] != null)
                 {
                     param[i].DbType = (DbType)tiposParametros[i];
                 }
@@ -190,6 +194,9 @@ namespace AcessoDados
             finally
             {
                 conn.Close();
+                parametros.Clear();
+                valoresParametros.Clear();
+                tiposParametros.Clear();
             }
         }
 
@@ -212,7 +219,7 @@ namespace AcessoDados
                 param[i].ParameterName = InicialParametro + parametros[i].ToString();
                 param[i].Value = valoresParametros[i];
                 
-                if (tiposParametros.Count > i)
+                if (tiposParametros.Count > i && tiposParametros[i] != null)
                 {
                     param[i].DbType = (DbType)tiposParametros[i];
                 }
@@ -234,6 +241,9 @@ namespace AcessoDados
             finally
             {
                 conn.Close();
+                parametros.Clear();
+                valoresParametros.Clear();
+                tiposParametros.Clear();
             }
         }
 
@@ -254,7 +264,7 @@ namespace AcessoDados
                 param[i].ParameterName = InicialParametro + parametros[i].ToString();
                 param[i].Value = valoresParametros[i];
 
-                if (tiposParametros.Count > i)
+                if (tiposParametros.Count > i && tiposParametros[i] != null)
                 {
                     param[i].DbType = (DbType)tiposParametros[i];
                 }
@@ -276,6 +286,9 @@ namespace AcessoDados
             finally
             {
                 conn.Close();
+                parametros.Clear();
+                valoresParametros.Clear();
+                tiposParametros.Clear();
             }
         }
 
@@ -297,7 +310,7 @@ namespace AcessoDados
                 param[i].ParameterName = InicialParametro + parametros[i].ToString();
                 param[i].Value = valoresParametros[i];
 
-                if (tiposParametros.Count > i)
+                if (tiposParametros.Count > i && tiposParametros[i] != null)
                 {
                     param[i].DbType = (DbType)tiposParametros[i];
                 }
@@ -319,16 +332,20 @@ namespace AcessoDados
             finally
             {
                 conn.Close();
+                parametros.Clear();
+                valoresParametros.Clear();
+                tiposParametros.Clear();
             }
         }
 
         /// <summary>
-        /// Adds no type, so see the note on positional types.
+        /// Adds no type: a null keeps the types in line with the parameters.
         /// </summary>
         public void addParametro(String parametro, Object valor)
         {
             parametros.Add(parametro);
             valoresParametros.Add(valor);
+            tiposParametros.Add(null);
         }
 
         public void addParametro(String parametro, Object valor, DbType tipo)

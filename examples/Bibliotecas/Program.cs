@@ -68,7 +68,7 @@ namespace Exemplo
             Configura lida = new Configura();
             lida.conexao = "PostgreSQL";
             lida.DadosConfiguracao();
-            Console.WriteLine("Lida: " + lida.servidor + ":" + lida.porta + "/" + lida.database + " " + lida.usuario);
+            Console.WriteLine("Lida: " + lida.servidor + ":" + lida.porta + "/" + lida.database + " " + lida.usuario + (lida.senha == senha ? " (mesma senha)" : " (outra senha)"));
         }
 
         private static void Banco()
@@ -78,15 +78,16 @@ namespace Exemplo
 
             new Sql().Insert("CREATE TABLE IF NOT EXISTS exemplo_etiquetas (codigo integer PRIMARY KEY, descricao varchar(60))");
             new Sql().Delete("DELETE FROM exemplo_etiquetas");
+            // One Sql serves both inserts: each operation sends only the parameters added for it.
+            Sql insere = new Sql();
             foreach (object[] linha in new[] { new object[] { 1, "Camiseta" }, new object[] { 2, "Calça" } })
             {
-                Sql insere = new Sql();
                 insere.addParametro("codigo", linha[0], DbType.Int32);
                 insere.addParametro("descricao", linha[1], DbType.String);
                 Console.WriteLine("Insert: " + insere.Insert("INSERT INTO exemplo_etiquetas (codigo, descricao) VALUES (@codigo, @descricao)") + " " + insere.msgResult);
             }
             Sql altera = new Sql();
-            altera.addParametro("descricao", "Calça jeans", DbType.String);
+            altera.addParametro("descricao", "Calça jeans");
             altera.addParametro("codigo", 2, DbType.Int32);
             Console.WriteLine("Update: " + altera.Update("UPDATE exemplo_etiquetas SET descricao = @descricao WHERE codigo = @codigo") + " " + altera.msgResult);
             Sql exclui = new Sql();

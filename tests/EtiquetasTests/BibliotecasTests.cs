@@ -125,13 +125,16 @@ namespace EtiquetasTests
             {
                 string configurado = Exemplo(pasta, "configurar", "127.0.0.1", "5432", "etiquetas", "etiquetas", "etiquetas");
                 Assert.Contains("Banco: 3 PostgreSQL", configurado);
-                Assert.Contains("Lida: 127.0.0.1:5432/etiquetas etiquetas", configurado);
+                Assert.Contains("Lida: 127.0.0.1:5432/etiquetas etiquetas (mesma senha)", configurado);
                 string config = File.ReadAllText(Path.Combine(pasta, "Bibliotecas.exe.config"));
                 Assert.Contains("<add key=\"BancoDeDados\" value=\"3\" />", config);
                 Assert.DoesNotContain("Password=etiquetas", config);
+                Assert.DoesNotContain("<add key=\"SenhaPostgreSQL\" value=\"etiquetas\" />", config);
 
                 string banco = Exemplo(pasta, "banco");
                 Assert.Contains("Conexão testada", banco);
+                Assert.Equal(2, banco.Split('\n').Count(l => l.StartsWith("Insert: 1 ")));
+                Assert.Contains("Update: 1 ", banco);
                 Assert.Contains("Delete: 1 Registro(s) excluido(s) com sucesso!", banco);
                 Assert.Contains("Select: 2 | Calça jeans | 2 - Calça jeans", banco);
                 Assert.Contains("SelectScalar: 1", banco);
