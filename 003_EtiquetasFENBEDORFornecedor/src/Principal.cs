@@ -242,12 +242,15 @@ namespace EtiquetasFENBEDORFornecedor
                     GridItensOC.AllowUserToOrderColumns = true; 
                     GridItensOC.AutoResizeColumns();
                     // Same layout for GridPacks: 0 is the check box and 1 is the quantity, and
-                    // only these remain editable.
+                    // only these remain editable, unless the packs are distributed "Por filial":
+                    // those print exactly as read, on every fill of the grid.
                     GridItensOC.Columns[0].Width = 30;
                     GridItensOC.Columns[0].HeaderText = "Sel.";
                     // Mono binds a plain list read-only, so the two editable columns are opened.
-                    GridItensOC.Columns[0].ReadOnly = false;
-                    GridItensOC.Columns[1].ReadOnly = false;
+                    bool porFilial = ordemCompra.DadosEntregaFaturamento.FormaDistribuicao.ToString() == "Por filial";
+                    GridItensOC.Columns[0].ReadOnly = porFilial;
+                    GridItensOC.Columns[1].ReadOnly = porFilial;
+                    cbSelecionarTodos.Enabled = !porFilial;
                     GridItensOC.Columns[2].ReadOnly = true;
                     GridItensOC.Columns[3].ReadOnly = true;
                     GridItensOC.Columns[4].ReadOnly = true;
@@ -279,8 +282,10 @@ namespace EtiquetasFENBEDORFornecedor
 
         private void BtFecharSelTipo_Click(object sender, EventArgs e)
         {
-            // Closing the panel without choosing leaves no print type set.
-            tipoImpressao = 99;
+            // Closing the panel without choosing keeps the print type of the order shown; with no
+            // order loaded, no print type is set.
+            if (ordemCompra == null)
+                tipoImpressao = 99;
             PanelSelecaoTipoImp.Visible = false;
             desbloqueiaTela();
         }
@@ -412,12 +417,13 @@ namespace EtiquetasFENBEDORFornecedor
             XmlSerializer serializer = new XmlSerializer(typeof(OrdemCompra));
             // Order files are read as ISO-8859-1, not UTF-8. Accented text would be misread under
             // any other encoding.
-            TextReader reader = new StreamReader(caminhoXML, System.Text.Encoding.GetEncoding("ISO-8859-1"));
-            OrdemCompra objeto = (OrdemCompra)serializer.Deserialize(reader);
-            // The reader is closed only on success. If Deserialize throws, the caller's catch runs
-            // with the file still open until collection.
-            reader.Close();
-            return objeto;
+            // The reader is closed also when Deserialize throws.
+            using (TextReader reader = new StreamReader(caminhoXML, System.Text.Encoding.GetEncoding("ISO-8859-1")))
+            {
+                OrdemCompra objeto = (OrdemCompra)serializer.Deserialize(reader);
+                reader.Close();
+                return objeto;
+            }
         }
 
         private bool jaTemModeloGrid(string etiqueta)
@@ -733,10 +739,9 @@ namespace EtiquetasFENBEDORFornecedor
                             case 1:
                                 foreach (PackItem pack in item.DetalhamentoPacksItem)
                                 {
-                                    // Packs are matched only by pack code in column 3, not by
-                                    // product. The first item holding a pack with that code
-                                    // receives the edit.
-                                    if (pack.CodigoPack.ToString().Trim() == GridItensOC[3, e.RowIndex].Value.ToString().Trim())
+                                    // Packs are matched by product code in column 2 and pack
+                                    // code in column 3, as variations are above.
+                                    if ((item.CodigoProduto.ToString().Trim() == GridItensOC[2, e.RowIndex].Value.ToString().Trim()) && (pack.CodigoPack.ToString().Trim() == GridItensOC[3, e.RowIndex].Value.ToString().Trim()))
                                     {
                                         pack.QuantidadePacks = GridItensOC[1, e.RowIndex].Value.ToString().Trim();
                                         pack.IMPRIMIR = Convert.ToBoolean(GridItensOC[0, e.RowIndex].Value);

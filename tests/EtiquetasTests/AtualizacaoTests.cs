@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using EtiquetasFENBEDORFornecedor.Interface;
 using ImprimeEtiquetas;
@@ -91,10 +93,36 @@ namespace EtiquetasTests
             Criar(local, "Velho.txt", "local", -1);
             using (frmAtualizador f = Atualizador())
             {
+                // The screen is busy at the first progress report, so the later ones are shown
+                // after the worker has gone past the last file.
+                bool ocupada = false;
+                Privado.Campo<BackgroundWorker>(f, "backgroundWorker").ProgressChanged += delegate
+                {
+                    if (!ocupada)
+                        Thread.Sleep(1500);
+                    ocupada = true;
+                };
                 var mensagens = Dialogos.Fechando(() => f.ShowDialog(), f);
                 Assert.Contains("O sistema já está atualizado.", Assert.Single(mensagens));
+                Assert.Equal("Analisando arquivo 'Velho.txt'...", Privado.Campo<Label>(f, "lblStatus").Text);
                 Assert.Equal("local", File.ReadAllText(local + "Velho.txt"));
                 Assert.False(File.Exists(local + "OLDVelho.txt"));
+            }
+        }
+
+        [Fact]
+        public void ServidorForaDoArDizQueNaoBaixouEFecha()
+        {
+            using (frmAtualizador f = Atualizador())
+            {
+                Privado.Definir(f, "host", "ftp://127.0.0.1:1/");
+                System.Windows.Forms.Timer limite = new System.Windows.Forms.Timer { Interval = 20000 };
+                limite.Tick += delegate { limite.Stop(); f.Close(); };
+                limite.Start();
+                var mensagens = Dialogos.Fechando(() => f.ShowDialog(), f);
+                Assert.True(limite.Enabled);
+                limite.Dispose();
+                Assert.StartsWith("Atualização|", Assert.Single(mensagens));
             }
         }
     }

@@ -81,6 +81,8 @@ namespace EtiquetasTests
                 Assert.Equal("   45|LONGO", f.SubstituirFuncaoDireita("@direita(45,5)|@direita(LONGO,2)"));
                 Assert.Throws<FormatException>(() => f.SubstituirFuncaoInt("@int(x,1)"));
 
+                // On a machine with a decimal comma, as in Brazil.
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
                 StringBuilder preco = f.SubstituirVariavelPrecoParcelado(new StringBuilder("[ProdutoPrecoParcelado2(3)] [ProdutoPrecoBaseParcelado2(10)] [ProdutoPrecoParcelado1(3)]"), 2, "100,00");
                 Assert.Equal("33,33 10 [ProdutoPrecoParcelado1(3)]", preco.ToString());
                 Assert.Equal(" ", f.RetirarVariaveisNaoUsadas(new StringBuilder("[ProdutoNome2] [ProdutoPrecoParcelado2(12)]"), 3).ToString());

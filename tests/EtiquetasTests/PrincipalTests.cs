@@ -96,6 +96,12 @@ namespace EtiquetasTests
                 Assert.Empty(Carregar(p, PastaDoPrograma.Exemplo, 1));
                 Assert.Equal("PAC", modelos.Rows[0].Cells[0].Value);
                 Assert.Equal(3, Controle<DataGridView>(p, "GridItensOC").Rows.Count);
+
+                // Closing the print-type panel without choosing keeps the order shown and its edits.
+                Privado.Chamar(p, "btCarregarXML_Click", p, EventArgs.Empty);
+                Privado.Chamar(p, "BtFecharSelTipo_Click", p, EventArgs.Empty);
+                Controle<DataGridView>(p, "GridItensOC")[1, 0].Value = "9";
+                Assert.Equal("9", Privado.Campo<OrdemCompra>(p, "ordemCompra").ItensOrdemCompra[0].DetalhamentoPacksItem[0].QuantidadePacks);
             }
         }
 

@@ -20,6 +20,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
         string usuario = "<FTP_USUARIO>";
         string senha = "<FTP_SENHA>";
         private int posicao;
+        private string arquivoTela = "";
         string caminhoAtualizacao = Path.GetDirectoryName(Application.ExecutablePath) + @"\Atualizacao\";
         bool FechaForm = false;
         XmlDocument XmlIdiomas = new XmlDocument();
@@ -82,7 +83,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             request.UsePassive = true;
             request.UseBinary = true;
             request.KeepAlive = true;
-            dataLength = (int)request.GetResponse().ContentLength;
+            using (WebResponse respostaTamanho = request.GetResponse())
+                dataLength = (int)respostaTamanho.ContentLength;
 
             //Zera o progress bar
             backgroundWorker.ReportProgress(0);
@@ -96,40 +98,40 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             request.KeepAlive = false;
 
             // Pega a resposta de download de arquivo
-            FtpWebResponse response = request.GetResponse() as FtpWebResponse;
-
             //Configura os buffer de stream
-            Stream reader = response.GetResponseStream();
-            FileStream fileStream = new FileStream(localFile, FileMode.Create);
-
-            // loop do buffer de stream
-            while (true)
+            using (FtpWebResponse response = request.GetResponse() as FtpWebResponse)
+            using (Stream reader = response.GetResponseStream())
+            using (FileStream fileStream = new FileStream(localFile, FileMode.Create))
             {
-                Application.DoEvents();
-                byte[] buffer = new byte[512];
-
-                int bytesRead = reader.Read(buffer, 0, buffer.Length);
-
-                if (bytesRead == 0)
+                // loop do buffer de stream
+                while (true)
                 {
                     Application.DoEvents();
-                    break;
+                    byte[] buffer = new byte[512];
+
+                    int bytesRead = reader.Read(buffer, 0, buffer.Length);
+
+                    if (bytesRead == 0)
+                    {
+                        Application.DoEvents();
+                        break;
+                    }
+
+                    fileStream.Write(buffer, 0, bytesRead);
+
+                    if (bytesAntes + bytesRead <= dataLength)
+                    {
+                        bytesAntes += bytesRead;
+                        backgroundWorker.ReportProgress(bytesAntes);
+                        Application.DoEvents();
+                    }
                 }
 
-                fileStream.Write(buffer, 0, bytesRead);
-
-                if (bytesAntes + bytesRead <= dataLength)
-                {
-                    bytesAntes += bytesRead;
-                    backgroundWorker.ReportProgress(bytesAntes);
-                    Application.DoEvents();
-                }
+                //Fecha o strem
+                reader.Close();
+                fileStream.Close();
+                response.Close();
             }
-
-            //Fecha o strem
-            reader.Close();
-            fileStream.Close();
-            response.Close();
 
         }
 
@@ -163,6 +165,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                 {
                     //Zera o progresso
                     bytesAntes = 0;
+                    //Nome do arquivo para o lblStatus (o worker segue adiante enquanto a tela o mostra)
+                    arquivoTela = ArquivosFTP[posicao];
 
                     //Mensagem 3 de comunicação entre processos (BackGroundWorker e lblStatus): 'Análisando arquivo x...'
                     msgTela = 3;
@@ -286,10 +290,10 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                     lblStatus.Text = lblStatusMsg2;
                     break;
                 case 3: //'Analisando arquivo x...'
-                    lblStatus.Text = lblStatusMsg3 +" '"+ArquivosFTP[posicao]+"'...";
+                    lblStatus.Text = lblStatusMsg3 +" '"+arquivoTela+"'...";
                     break;
                 case 4://'Não tem permissão para atualizar o arquivo...'
-                    lblStatus.Text = lblStatusMsg4 + ArquivosFTP[posicao]+"...";
+                    lblStatus.Text = lblStatusMsg4 + arquivoTela+"...";
                     break;
                 case 5: //'Atualizado sistema!'
                     lblStatus.Text = lblStatusMsg5;
@@ -303,7 +307,10 @@ namespace EtiquetasFENBEDORFornecedor.Interface
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             //Se fecha form nao tiver atualizações nao mostra a tela de espera
-            if (FechaForm)
+            //Um erro no worker (ex: download ou data de um arquivo) é mostrado e fecha o form
+            if (e.Error != null)
+                MessageBox.Show(msgNaoFezDownload + arquivoTela + Environment.NewLine + e.Error.Message, tituloMsgNaoFezDownload, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (FechaForm || e.Error != null)
                 this.Close();
         }
 

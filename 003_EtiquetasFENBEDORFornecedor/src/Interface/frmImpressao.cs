@@ -97,6 +97,12 @@ namespace EtiquetasFENBEDORFornecedor.Interface
 
             idiomaAtual = pIdiomaAtual;
 
+            // The language file must sit beside the executable. It is loaded before the default
+            // model text, which may come from txtModeloPadraoTexto.
+            XmlIdiomas.Load(diretorioAPP + "\\Idiomas.xml");
+
+            carregaIdiomaXml();
+
             // "[0]", "[1]", an empty value or a default not present in the list all mean no
             // default model. In that case the text comes from txtModeloPadraoTexto.
             if (etiquetaPadrao != "[0]" && etiquetaPadrao != "[1]" && !String.IsNullOrEmpty(etiquetaPadrao) && comboModelo.SelectedValue != null)
@@ -105,12 +111,6 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                 txtModeloPadrao.Text = txtModeloPadraoTexto;
 
             cbModelo_Click(this, null);
-
-            // The language file must sit beside the executable. carregaIdiomaXml depends on it
-            // being loaded here.
-            XmlIdiomas.Load(diretorioAPP + "\\Idiomas.xml");
-
-            carregaIdiomaXml();
         }
 
         /// <summary>
@@ -246,6 +246,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                         }
                         break;
                 }
+                // A language with no builder leaves the file open and empty: it is closed here.
+                arquivoSaida.Close();
 
                 // The extended dialog is the one that works on 64-bit Windows.
                 printDialog1.UseEXDialog = true;
@@ -2130,8 +2132,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
         /// </summary>
         public void MensagemEspera(int tempo, int etapaAtual, int etapaTotal, string idiomaAtual)
         {
-            frmMensagem frmMensagem = new frmMensagem(tempo, etapaAtual, etapaTotal, idiomaAtual);
-            frmMensagem.ShowDialog();
+            using (frmMensagem frmMensagem = new frmMensagem(tempo, etapaAtual, etapaTotal, idiomaAtual))
+                frmMensagem.ShowDialog();
        }
         #endregion
 

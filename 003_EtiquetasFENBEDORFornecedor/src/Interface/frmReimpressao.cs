@@ -295,20 +295,24 @@ namespace EtiquetasFENBEDORFornecedor.Interface
         {
             try
             {
-                // An empty grid has no Rows[0]. That case reaches the catch below, which asks the
-                // user to add labels first.
+                // An empty grid has no Rows[0]. That case reaches the first catch below, which
+                // asks the user to add labels first; any other error is shown as it is.
                 if (GridEtiquetas.Rows[0].ToString() != "")
                 {
                     string[] Itens = MontarItensReimprimir();
 
-                    frmImpressao Frm = new frmImpressao(_OC, _pTipoImpressao, _pArquivoXML, _pEtiquetaPadrao, _pLinguagemPadrao, true, Itens, _pIdiomaAtual);
-                    Frm.ShowDialog();
+                    using (frmImpressao Frm = new frmImpressao(_OC, _pTipoImpressao, _pArquivoXML, _pEtiquetaPadrao, _pLinguagemPadrao, true, Itens, _pIdiomaAtual))
+                        Frm.ShowDialog();
                 }
             }
-            catch (Exception ex)
+            catch (ArgumentOutOfRangeException ex)
             {
                 MessageBox.Show(msgNecessarioIncluir, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 comboPack.Focus();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
