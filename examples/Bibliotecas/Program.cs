@@ -9,14 +9,14 @@ namespace Exemplo
 {
     /// <summary>
     /// One short example of each library:
-    ///   configurar SERVIDOR PORTA BASE USUARIO SENHA   001_AcessoDados: Configura, for PostgreSQL
-    ///   banco                                      001_AcessoDados: BuscaProvider and Sql on it
-    ///   cancelar                                   001_AcessoDados: Configura.CancelaConfiguracao
+    ///   configurar SERVIDOR PORTA BASE USUARIO SENHA   AcessoDados: Configura, for PostgreSQL
+    ///   banco                                      AcessoDados: BuscaProvider and Sql on it
+    ///   cancelar                                   AcessoDados: Configura.CancelaConfiguracao
     /// Under Mono, ConfigurationManager does not reload a section that Configura saved, so the
     /// saved connection is used by the next run, as a program restarted after its settings.
-    ///   util                                       004_raltatiaUtil: Crypt and Funcoes
-    ///   email SERVIDOR PORTA USUARIO SENHA DE PARA CERTIFICADO   004_raltatiaUtil: Email
-    ///   genexus TEXTO [CHAVE]                      002_GeneXusPrograms: pcriptne
+    ///   util                                       raltatiaUtil: Crypt and Funcoes
+    ///   email SERVIDOR PORTA USUARIO SENHA DE PARA CERTIFICADO   raltatiaUtil: Email
+    ///   genexus TEXTO [CHAVE]                      GeneXusPrograms: pcriptne
     /// </summary>
     public static class Program
     {
