@@ -89,7 +89,7 @@ namespace AcessoDados
             try
             {
                 config.AppSettings.Settings["BancoDeDados"].Value = banco;
-                string connectionstring = MontaConnectionSting(banco);
+                string connectionstring = MontaConnectionString(banco);
 
                 //Criptografando a string de conexão
                 raltatia.Util.Crypt cripto = new raltatia.Util.Crypt(raltatia.Util.CryptProvider.TripleDES);
@@ -117,7 +117,7 @@ namespace AcessoDados
         /// Banco is the connection-string index as text. Only "0" to "3" build a string; any other
         /// value returns an empty string.
         /// </summary>
-        private string MontaConnectionSting(string Banco)
+        private string MontaConnectionString(string Banco)
         {
             string ConnectionString = "";
             switch (Banco)

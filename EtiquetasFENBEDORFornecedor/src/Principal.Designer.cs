@@ -65,7 +65,7 @@ namespace EtiquetasFENBEDORFornecedor
             this.lblIdioma = new System.Windows.Forms.Label();
             this.cbIdioma = new System.Windows.Forms.ComboBox();
             this.tabControl1 = new System.Windows.Forms.TabControl();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelNumeroVersao = new System.Windows.Forms.Label();
             this.ordemCompraBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.labelVersao = new System.Windows.Forms.Label();
             this.tabGeral.SuspendLayout();
@@ -138,7 +138,7 @@ namespace EtiquetasFENBEDORFornecedor
             // tabGeral
             // 
             this.tabGeral.Controls.Add(this.labelVersao);
-            this.tabGeral.Controls.Add(this.label1);
+            this.tabGeral.Controls.Add(this.labelNumeroVersao);
             this.tabGeral.Controls.Add(this.cbIdioma);
             this.tabGeral.Controls.Add(this.lblIdioma);
             this.tabGeral.Controls.Add(this.panel1);
@@ -474,14 +474,14 @@ namespace EtiquetasFENBEDORFornecedor
             this.tabControl1.Size = new System.Drawing.Size(778, 499);
             this.tabControl1.TabIndex = 3;
             // 
-            // label1
+            // labelNumeroVersao
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(734, 10);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(22, 13);
-            this.label1.TabIndex = 11;
-            this.label1.Text = "1.3";
+            this.labelNumeroVersao.AutoSize = true;
+            this.labelNumeroVersao.Location = new System.Drawing.Point(734, 10);
+            this.labelNumeroVersao.Name = "labelNumeroVersao";
+            this.labelNumeroVersao.Size = new System.Drawing.Size(22, 13);
+            this.labelNumeroVersao.TabIndex = 11;
+            this.labelNumeroVersao.Text = "1.3";
             // 
             // ordemCompraBindingSource
             // 
@@ -538,7 +538,7 @@ namespace EtiquetasFENBEDORFornecedor
         private System.Windows.Forms.Button btnAtualizar;
         private System.Windows.Forms.Button btnReimprimir;
         private System.Windows.Forms.TabPage tabGeral;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelNumeroVersao;
         private System.Windows.Forms.ComboBox cbIdioma;
         private System.Windows.Forms.Label lblIdioma;
         private System.Windows.Forms.Panel panel1;

@@ -384,11 +384,11 @@ namespace EtiquetasFENBEDORFornecedor
                 if (temSelecionados())
                 {
                     OrdemCompra itensOP = ordemCompra;
-                    string[] ADV = {"apenas para não dar problema nos parâmetros da frmImpressao" };
+                    string[] itensReimpressao = {"apenas para não dar problema nos parâmetros da frmImpressao" };
                     // The selected model code and the chosen printer language code go to the print
                     // form with the whole order. Only the IMPRIMIR flags on the order mark what is
                     // to be printed.
-                    var impressao = new frmImpressao(itensOP, tipoImpressao, txtArquivo.Text, GridModelosImpressao.SelectedCells[0].Value.ToString(),((Linguagem)comboLinguagemPadrao.SelectedItem).codigo, false, ADV, cbIdioma.SelectedItem.ToString());
+                    var impressao = new frmImpressao(itensOP, tipoImpressao, txtArquivo.Text, GridModelosImpressao.SelectedCells[0].Value.ToString(),((Linguagem)comboLinguagemPadrao.SelectedItem).codigo, false, itensReimpressao, cbIdioma.SelectedItem.ToString());
                     impressao.ShowDialog();
                     // A printed model row is tinted so the user can see which models were done in
                     // this session.
@@ -676,7 +676,7 @@ namespace EtiquetasFENBEDORFornecedor
             GeneXus.Programs.acriptne verificarVersao = new GeneXus.Programs.acriptne();
 
             // This string must match the version written in the files this build accepts, and it
-            // mirrors the text shown in label1.
+            // mirrors the text shown in labelNumeroVersao.
             versaoAPP = "1.3";
             // versaoXML is passed by ref below, so the call may replace the value read from the
             // file before the comparison is made.

@@ -168,7 +168,7 @@ namespace EtiquetasTests
                 r.Show();
                 ComboBox filial = Privado.Campo<ComboBox>(r, "comboFilial");
                 ComboBox pack = Privado.Campo<ComboBox>(r, "comboPack");
-                TextBox sequencia = Privado.Campo<TextBox>(r, "textBox1");
+                TextBox sequencia = Privado.Campo<TextBox>(r, "txtSequencia");
                 Label quantidade = Privado.Campo<Label>(r, "labelQtdEtiquetas");
                 DataGridView grade = Privado.Campo<DataGridView>(r, "GridEtiquetas");
                 Assert.Equal(new object[] { "F01", "F02", "F03" }, ((System.Collections.IList)filial.DataSource).Cast<object>());
@@ -181,7 +181,7 @@ namespace EtiquetasTests
                 Func<string, System.Collections.Generic.List<string>> digitar = texto => Dialogos.Fechando(() =>
                 {
                     sequencia.Text = texto;
-                    Privado.Chamar(r, "textBox1_Validated", sequencia, EventArgs.Empty);
+                    Privado.Chamar(r, "txtSequencia_Validated", sequencia, EventArgs.Empty);
                 });
                 Assert.Empty(digitar("2"));
                 Assert.Empty(digitar("1"));

@@ -199,7 +199,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                 StreamWriter arquivoSaida = new StreamWriter(diretorioAPP + "\\ComandosEtiqueta.dpl");
 
 
-                PrintDialog printDialog1 = new PrintDialog();
+                PrintDialog printDialog = new PrintDialog();
                 comandoOriginal = MontarComandoEtiqueta(comandoOriginal);
 
                 // Only the values 0 (item tags) and 1 (pack labels) build a file. Pack labels also
@@ -250,12 +250,12 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                 arquivoSaida.Close();
 
                 // The extended dialog is the one that works on 64-bit Windows.
-                printDialog1.UseEXDialog = true;
-                if (printDialog1.ShowDialog() == DialogResult.OK)
+                printDialog.UseEXDialog = true;
+                if (printDialog.ShowDialog() == DialogResult.OK)
                 {
                     // An offline printer gets only the message: no font is reloaded and no label
                     // is sent.
-                    if (ImpressoraOffline(printDialog1.PrinterSettings.PrinterName))
+                    if (ImpressoraOffline(printDialog.PrinterSettings.PrinterName))
                     {
                         MessageBox.Show(msgImpressoraOffline);
                     }
@@ -268,24 +268,24 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                         switch (comboLinguagem.SelectedValue.ToString())
                         {
                             case "PPLA":
-                                ImpressaoEtiquetas.SendFileToPrinter(printDialog1.PrinterSettings.PrinterName, diretorioAPP + "\\DeletaArialBlackS52.dpl");
+                                ImpressaoEtiquetas.SendFileToPrinter(printDialog.PrinterSettings.PrinterName, diretorioAPP + "\\DeletaArialBlackS52.dpl");
                                 MensagemEspera(30, 1, 2, idiomaAtual);
 
-                                ImpressaoEtiquetas.SendFileToPrinter(printDialog1.PrinterSettings.PrinterName, diretorioAPP + "\\CarregaArialBlackS52.dpl");
+                                ImpressaoEtiquetas.SendFileToPrinter(printDialog.PrinterSettings.PrinterName, diretorioAPP + "\\CarregaArialBlackS52.dpl");
                                 MensagemEspera(60, 2, 2, idiomaAtual);
                                 break;
                             case "PPLZ":
-                                ImpressaoEtiquetas.SendFileToPrinter(printDialog1.PrinterSettings.PrinterName, diretorioAPP + "\\DeletaArialBlackZebra.dpl");
+                                ImpressaoEtiquetas.SendFileToPrinter(printDialog.PrinterSettings.PrinterName, diretorioAPP + "\\DeletaArialBlackZebra.dpl");
                                 MensagemEspera(15, 1, 2, idiomaAtual);
 
-                                ImpressaoEtiquetas.SendFileToPrinter(printDialog1.PrinterSettings.PrinterName, diretorioAPP + "\\CarregaArialBlackZebra.zpl");
+                                ImpressaoEtiquetas.SendFileToPrinter(printDialog.PrinterSettings.PrinterName, diretorioAPP + "\\CarregaArialBlackZebra.zpl");
                                 MensagemEspera(25, 2, 2, idiomaAtual);
                                 break;
                             case "A-PPLA":
-                                ImpressaoEtiquetas.SendFileToPrinter(printDialog1.PrinterSettings.PrinterName, diretorioAPP + "\\deletaFonteArgox.Prn");
+                                ImpressaoEtiquetas.SendFileToPrinter(printDialog.PrinterSettings.PrinterName, diretorioAPP + "\\deletaFonteArgox.Prn");
                                 MensagemEspera(15, 1, 2, idiomaAtual);
 
-                                ImpressaoEtiquetas.SendFileToPrinter(printDialog1.PrinterSettings.PrinterName, diretorioAPP + "\\CarregaArialArgox0350-A2.pcl");
+                                ImpressaoEtiquetas.SendFileToPrinter(printDialog.PrinterSettings.PrinterName, diretorioAPP + "\\CarregaArialArgox0350-A2.pcl");
                                 MensagemEspera(25, 2, 2, idiomaAtual);
                                 break;
                             default:
@@ -294,7 +294,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
 
                         // Sent for every language, including one with no font files. The file name
                         // is .dpl for every language.
-                        ImpressaoEtiquetas.SendFileToPrinter(printDialog1.PrinterSettings.PrinterName, diretorioAPP + "\\ComandosEtiqueta.dpl");
+                        ImpressaoEtiquetas.SendFileToPrinter(printDialog.PrinterSettings.PrinterName, diretorioAPP + "\\ComandosEtiqueta.dpl");
                         impressaoRealizada = true;
                     }
                 }
@@ -2042,8 +2042,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
 
             foreach (ManagementObject queryObj in procSearch.Get())
             {
-                string printerStatus = queryObj["Name"].ToString();
-                if (printerStatus == NomeDaImpressoraSelecionada)
+                string printerName = queryObj["Name"].ToString();
+                if (printerName == NomeDaImpressoraSelecionada)
                 {
                     offline = Convert.ToBoolean(queryObj["WorkOffline"]);
                 }

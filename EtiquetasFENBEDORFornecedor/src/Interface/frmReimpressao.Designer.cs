@@ -39,7 +39,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             this.comboFilial = new ComboBox();
             this.lblFilial = new Label();
             this.labelQtdEtiquetas = new Label();
-            this.textBox1 = new TextBox();
+            this.txtSequencia = new TextBox();
             this.lblDe = new Label();
             this.comboPack = new ComboBox();
             this.lblEtiqueta = new Label();
@@ -120,7 +120,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             this.panel1.Controls.Add(this.comboFilial);
             this.panel1.Controls.Add(this.lblFilial);
             this.panel1.Controls.Add(this.labelQtdEtiquetas);
-            this.panel1.Controls.Add(this.textBox1);
+            this.panel1.Controls.Add(this.txtSequencia);
             this.panel1.Controls.Add(this.lblDe);
             this.panel1.Controls.Add(this.comboPack);
             this.panel1.Controls.Add(this.lblEtiqueta);
@@ -138,7 +138,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             this.comboFilial.Name = "comboFilial";
             this.comboFilial.Size = new System.Drawing.Size(73, 21);
             this.comboFilial.TabIndex = 1;
-            this.comboFilial.SelectedIndexChanged += new System.EventHandler(this.comboFilial_SelectedIndexChanged_1);
+            this.comboFilial.SelectedIndexChanged += new System.EventHandler(this.comboFilial_SelectedIndexChanged);
             // 
             // lblFilial
             // 
@@ -160,13 +160,13 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             this.labelQtdEtiquetas.TabIndex = 0;
             this.labelQtdEtiquetas.Text = "labelQtdEtiquetas";
             // 
-            // textBox1
+            // txtSequencia
             // 
-            this.textBox1.Location = new System.Drawing.Point(64, 61);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(73, 20);
-            this.textBox1.TabIndex = 3;
-            this.textBox1.Validated += new System.EventHandler(this.textBox1_Validated);
+            this.txtSequencia.Location = new System.Drawing.Point(64, 61);
+            this.txtSequencia.Name = "txtSequencia";
+            this.txtSequencia.Size = new System.Drawing.Size(73, 20);
+            this.txtSequencia.TabIndex = 3;
+            this.txtSequencia.Validated += new System.EventHandler(this.txtSequencia_Validated);
             // 
             // lblDe
             // 
@@ -290,7 +290,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
         private Button btnImprimir;
         private ComboBox comboPack;
         private Label labelQtdEtiquetas;
-        private TextBox textBox1;
+        private TextBox txtSequencia;
         private Label lblDe;
         private Panel panel1;
         private Panel panel2;

@@ -70,7 +70,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             {
                 // The branch combo is filled before the pack combo because CarregarComboBoxPack
                 // filters packs by comboFilial.SelectedValue. Setting its DataSource also raises
-                // comboFilial_SelectedIndexChanged_1, which loads the packs once already.
+                // comboFilial_SelectedIndexChanged, which loads the packs once already.
                 CarregarComboBoxFilial(_OC);
                 comboFilial.Focus();
             }
@@ -338,20 +338,20 @@ namespace EtiquetasFENBEDORFornecedor.Interface
         }
 
         //Adiciona pack indicado a grid de etiquetas
-        private void textBox1_Validated(object sender, EventArgs e)
+        private void txtSequencia_Validated(object sender, EventArgs e)
         {
             try
             {
-                if (textBox1.Text != "")
+                if (txtSequencia.Text != "")
                 {
                     // The accepted range is 1 up to the label quantity. Non-numeric text makes
                     // Convert.ToInt32 throw, and the outer catch shows the same invalid-sequence
                     // message.
-                    if (Convert.ToInt32(textBox1.Text) > Convert.ToInt32(labelQtdEtiquetas.Text) || Convert.ToInt32(textBox1.Text) <= 0)
+                    if (Convert.ToInt32(txtSequencia.Text) > Convert.ToInt32(labelQtdEtiquetas.Text) || Convert.ToInt32(txtSequencia.Text) <= 0)
                     {
                         MessageBox.Show(msgSequenciaInvalida, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                        textBox1.Text = "";
-                        textBox1.Focus();
+                        txtSequencia.Text = "";
+                        txtSequencia.Focus();
                     }
 				    else
 				    {
@@ -371,7 +371,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                         // The number is normalised to three digits and followed by the total, for
                         // example "7" with quantity "012" becomes "007 / 012".
                         // MontarItensReimprimir relies on the "/" separator.
-                        string p_sequencia = Convert.ToString(Convert.ToInt32(textBox1.Text)).PadLeft(3, '0') + " / " + labelQtdEtiquetas.Text;
+                        string p_sequencia = Convert.ToString(Convert.ToInt32(txtSequencia.Text)).PadLeft(3, '0') + " / " + labelQtdEtiquetas.Text;
 
                         // Index 1 is the product code and index 2 is the description from the pack
                         // value string.
@@ -380,8 +380,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                         if (EtiquetaRepetida(filial, packCodigo, p_sequencia))
                         {
                             MessageBox.Show(msgEtiquetaJaNoGrid, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            textBox1.Text = "";
-                            textBox1.Focus();
+                            txtSequencia.Text = "";
+                            txtSequencia.Focus();
                         }
                         else
                         {
@@ -397,7 +397,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                                 // label can be typed without the mouse.
                                 comboFilial.Focus();
                             }
-                            textBox1.Text = "";
+                            txtSequencia.Text = "";
                         }
 
 				    }
@@ -407,8 +407,8 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             catch (Exception ex)
             {
                 MessageBox.Show(msgSequenciaInvalida, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                textBox1.Text = "";
-                textBox1.Focus();
+                txtSequencia.Text = "";
+                txtSequencia.Focus();
             }
         }
 
@@ -488,7 +488,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
         }
         #endregion
 
-        private void comboFilial_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void comboFilial_SelectedIndexChanged(object sender, EventArgs e)
         {
             CarregarComboBoxPack(_OC);
         }

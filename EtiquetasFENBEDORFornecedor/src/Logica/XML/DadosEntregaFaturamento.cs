@@ -51,7 +51,7 @@ namespace EtiquetasFENBEDORFornecedor.Logica.XML
         /// The property and type are spelled LocalEntegra and must keep that spelling, because the
         /// attribute binds to an element of that exact name.
         /// </summary>
-        private LocalEntegra _localEntregra;
+        private LocalEntegra _localEntegra;
 
         
         [XmlElement("SemanaEntrega")]
@@ -149,8 +149,8 @@ namespace EtiquetasFENBEDORFornecedor.Logica.XML
         [XmlElement("LocalEntegra")]
         public LocalEntegra LocalEntegra
         {
-            get { return _localEntregra; }
-            set { _localEntregra = value; }
+            get { return _localEntegra; }
+            set { _localEntegra = value; }
         }
 
     }
