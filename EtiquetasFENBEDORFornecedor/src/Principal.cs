@@ -93,7 +93,7 @@ namespace EtiquetasFENBEDORFornecedor
             IdiomasIniRead.Dispose();
             // If the saved name is not in the list, SelectedItem stays unset and no texts are
             // loaded.
-            cbIdioma.SelectedItem = LinguaPadrao[1].ToString().Trim();
+            cbIdioma.SelectedItem = LinguaPadrao[1].Trim();
         }
 
         private void preencheGridModelos()
@@ -383,12 +383,11 @@ namespace EtiquetasFENBEDORFornecedor
             {
                 if (temSelecionados())
                 {
-                    OrdemCompra itensOP = ordemCompra;
                     string[] itensReimpressao = {"apenas para não dar problema nos parâmetros da frmImpressao" };
                     // The selected model code and the chosen printer language code go to the print
                     // form with the whole order. Only the IMPRIMIR flags on the order mark what is
                     // to be printed.
-                    var impressao = new frmImpressao(itensOP, tipoImpressao, txtArquivo.Text, GridModelosImpressao.SelectedCells[0].Value.ToString(),((Linguagem)comboLinguagemPadrao.SelectedItem).codigo, false, itensReimpressao, cbIdioma.SelectedItem.ToString());
+                    var impressao = new frmImpressao(ordemCompra, tipoImpressao, txtArquivo.Text, GridModelosImpressao.SelectedCells[0].Value.ToString(),((Linguagem)comboLinguagemPadrao.SelectedItem).codigo, false, itensReimpressao, cbIdioma.SelectedItem.ToString());
                     impressao.ShowDialog();
                     // A printed model row is tinted so the user can see which models were done in
                     // this session.
@@ -420,9 +419,7 @@ namespace EtiquetasFENBEDORFornecedor
             // The reader is closed also when Deserialize throws.
             using (TextReader reader = new StreamReader(caminhoXML, System.Text.Encoding.GetEncoding("ISO-8859-1")))
             {
-                OrdemCompra objeto = (OrdemCompra)serializer.Deserialize(reader);
-                reader.Close();
-                return objeto;
+                return (OrdemCompra)serializer.Deserialize(reader);
             }
         }
 
@@ -721,7 +718,7 @@ namespace EtiquetasFENBEDORFornecedor
                                     // 2 and variation code in column 4. These indexes follow the
                                     // property order of GridVariacoes, so reordering that class
                                     // changes which cells are compared.
-                                    if ((item.CodigoProduto.ToString().Trim() == GridItensOC[2, e.RowIndex].Value.ToString().Trim()) && (variacao.CodigoVariacao.ToString().Trim() == GridItensOC[4, e.RowIndex].Value.ToString().Trim()))
+                                    if ((item.CodigoProduto.Trim() == GridItensOC[2, e.RowIndex].Value.ToString().Trim()) && (variacao.CodigoVariacao.Trim() == GridItensOC[4, e.RowIndex].Value.ToString().Trim()))
                                     {
                                         // The quantity edited in column 1 is written back as text
                                         // onto the order's own variation object. Printing later
@@ -741,7 +738,7 @@ namespace EtiquetasFENBEDORFornecedor
                                 {
                                     // Packs are matched by product code in column 2 and pack
                                     // code in column 3, as variations are above.
-                                    if ((item.CodigoProduto.ToString().Trim() == GridItensOC[2, e.RowIndex].Value.ToString().Trim()) && (pack.CodigoPack.ToString().Trim() == GridItensOC[3, e.RowIndex].Value.ToString().Trim()))
+                                    if ((item.CodigoProduto.Trim() == GridItensOC[2, e.RowIndex].Value.ToString().Trim()) && (pack.CodigoPack.Trim() == GridItensOC[3, e.RowIndex].Value.ToString().Trim()))
                                     {
                                         pack.QuantidadePacks = GridItensOC[1, e.RowIndex].Value.ToString().Trim();
                                         pack.IMPRIMIR = Convert.ToBoolean(GridItensOC[0, e.RowIndex].Value);
@@ -871,8 +868,7 @@ namespace EtiquetasFENBEDORFornecedor
                         {
                             // The same variation object is added, not a copy, so later edits show
                             // in both orders.
-                            VariacaoItem aux = variacao;
-                            variacoes.Add(aux);
+                            variacoes.Add(variacao);
                         }
                     }
 
@@ -917,46 +913,46 @@ namespace EtiquetasFENBEDORFornecedor
                                             // Control texts are looked up by the control's Name as
                                             // an element name. Controls with no matching element
                                             // keep their current text.
-                                            if (iidiomaNome.SelectSingleNode(item.Name.ToString()) != null)
+                                            if (iidiomaNome.SelectSingleNode(item.Name) != null)
                                             {
-                                                item.Text = iidiomaNome.SelectSingleNode(item.Name.ToString()).InnerText;
+                                                item.Text = iidiomaNome.SelectSingleNode(item.Name).InnerText;
                                             }
                                         }
                                         foreach (Control item in tabGeral.Controls)
                                         {
-                                            if (iidiomaNome.SelectSingleNode(item.Name.ToString()) != null)
+                                            if (iidiomaNome.SelectSingleNode(item.Name) != null)
                                             {
-                                                item.Text = iidiomaNome.SelectSingleNode(item.Name.ToString()).InnerText;
+                                                item.Text = iidiomaNome.SelectSingleNode(item.Name).InnerText;
                                             }
                                         }
                                         foreach (Control item in PanelDadosOC.Controls)
                                         {
-                                            if (iidiomaNome.SelectSingleNode(item.Name.ToString()) != null)
+                                            if (iidiomaNome.SelectSingleNode(item.Name) != null)
                                             {
-                                                item.Text = iidiomaNome.SelectSingleNode(item.Name.ToString()).InnerText;
+                                                item.Text = iidiomaNome.SelectSingleNode(item.Name).InnerText;
                                             }
                                         }
                                         foreach (Control item in panel1.Controls)
                                         {
-                                            if (iidiomaNome.SelectSingleNode(item.Name.ToString()) != null)
+                                            if (iidiomaNome.SelectSingleNode(item.Name) != null)
                                             {
-                                                item.Text = iidiomaNome.SelectSingleNode(item.Name.ToString()).InnerText;
+                                                item.Text = iidiomaNome.SelectSingleNode(item.Name).InnerText;
                                             }
                                         }                 
                                         foreach (Control item in PanelSelecaoTipoImp.Controls)
                                         {
-                                            if (iidiomaNome.SelectSingleNode(item.Name.ToString()) != null)
+                                            if (iidiomaNome.SelectSingleNode(item.Name) != null)
                                             {
-                                                item.Text = iidiomaNome.SelectSingleNode(item.Name.ToString()).InnerText;
+                                                item.Text = iidiomaNome.SelectSingleNode(item.Name).InnerText;
                                             }
                                         }
                                         // Tab pages are controls of tabControl1, which is how
                                         // tabGeral gets its caption.
                                         foreach (Control item in tabControl1.Controls)
                                         {
-                                            if (iidiomaNome.SelectSingleNode(item.Name.ToString()) != null)
+                                            if (iidiomaNome.SelectSingleNode(item.Name) != null)
                                             {
-                                                item.Text = iidiomaNome.SelectSingleNode(item.Name.ToString()).InnerText;
+                                                item.Text = iidiomaNome.SelectSingleNode(item.Name).InnerText;
                                             }
                                         }
 
@@ -964,7 +960,7 @@ namespace EtiquetasFENBEDORFornecedor
                                         // Unlike the control lookups, these nodes are read without
                                         // a null check, so each key must exist for every language
                                         // or loading throws.
-                                        this.Text = iidiomaNome.SelectSingleNode(this.Name.ToString()).InnerText;
+                                        this.Text = iidiomaNome.SelectSingleNode(this.Name).InnerText;
                                         msgAtualizaSistema = iidiomaNome.SelectSingleNode("msgAtualizaSistema").InnerText;
                                         tituloMsgAtualizaSistema = iidiomaNome.SelectSingleNode("tituloMsgAtualizaSistema").InnerText;
                                         msgConexaoInternet = iidiomaNome.SelectSingleNode("msgConexaoInternet").InnerText;

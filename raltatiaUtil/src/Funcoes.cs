@@ -146,7 +146,6 @@ namespace raltatia.Util
 
         public Email()
         {
-            ;
         }
 
         public Email(string smtp_, int porta_, string usuario_, string senha_, string remetente_, string destinatario_, string titulo_, string texto_)

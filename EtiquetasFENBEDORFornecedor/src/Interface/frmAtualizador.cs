@@ -330,14 +330,14 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                                 {
                                     //Atribui os valores dos controles
                                     foreach (Control c in this.tabControl1.Controls)
-                                        if (xmlNodeIdioma.SelectSingleNode(c.Name.ToString()) != null)
-                                            c.Text = xmlNodeIdioma.SelectSingleNode(c.Name.ToString()).InnerText;
+                                        if (xmlNodeIdioma.SelectSingleNode(c.Name) != null)
+                                            c.Text = xmlNodeIdioma.SelectSingleNode(c.Name).InnerText;
 
                                     foreach (Control c in this.tabGeral.Controls)
-                                        if (xmlNodeIdioma.SelectSingleNode(c.Name.ToString()) != null)
-                                            c.Text = xmlNodeIdioma.SelectSingleNode(c.Name.ToString()).InnerText;
+                                        if (xmlNodeIdioma.SelectSingleNode(c.Name) != null)
+                                            c.Text = xmlNodeIdioma.SelectSingleNode(c.Name).InnerText;
 
-                                    this.Text = xmlNodeIdioma.SelectSingleNode(this.Name.ToString()).InnerText;
+                                    this.Text = xmlNodeIdioma.SelectSingleNode(this.Name).InnerText;
 
                                     lblStatusMsg1 = xmlNodeIdioma.SelectSingleNode("lblStatusMsg1").InnerText;
                                     lblStatusMsg2 = xmlNodeIdioma.SelectSingleNode("lblStatusMsg2").InnerText;

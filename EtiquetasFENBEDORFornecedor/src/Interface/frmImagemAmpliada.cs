@@ -45,7 +45,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                             foreach (XmlNode xmlNodeIdioma in xmlNode)
                                 if (xmlNodeIdioma.Attributes["nome"].Value == _idioma)
                                 {
-                                    this.Text = xmlNodeIdioma.SelectSingleNode(this.Name.ToString()).InnerText;
+                                    this.Text = xmlNodeIdioma.SelectSingleNode(this.Name).InnerText;
                                 }
             }
             catch (Exception)

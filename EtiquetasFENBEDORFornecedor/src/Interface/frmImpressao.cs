@@ -122,7 +122,6 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             // type: "0" for tipoImpressao 0 and "1" for 1. Any other print type leaves the list
             // empty.
             List<Etiqueta> listaEtiquetasFiltradas = new List<Etiqueta>();
-            listaEtiquetasFiltradas.Clear();
 
             foreach (Etiqueta etiqueta in OC.Etiquetas)
             {
@@ -377,20 +376,20 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                     // command, so every space in cmdInicialImp becomes a carriage return. Spaces
                     // inside the template lines appended afterwards are kept, because they can be
                     // label text.
-                    comandoOriginal.Replace(" ", Convert.ToString('\r'));
-                    comandoOriginal.Append(Convert.ToString('\r'));
+                    comandoOriginal.Replace(" ", "\r");
+                    comandoOriginal.Append("\r");
                     foreach (string item in etiq.Comandos.comando)
                     {
                         comandoOriginal.Append(item);
-                        comandoOriginal.Append(Convert.ToString('\r'));
+                        comandoOriginal.Append("\r");
                     }
                     // The final command gets the same treatment as the initial one. Each
                     // space-separated token becomes its own CR-terminated printer line.
-                    comandoOriginal.Append(etiq.cmdFinalImp.Replace(" ", Convert.ToString('\r')));
-                    comandoOriginal.Append(Convert.ToString('\r'));
+                    comandoOriginal.Append(etiq.cmdFinalImp.Replace(" ", "\r"));
+                    comandoOriginal.Append("\r");
                     // "#2#" in any part of the template becomes the STX control character (0x02).
                     // This lets the XML hold a control character as plain text.
-                    comandoOriginal.Replace("#2#", Convert.ToString('\x02'));
+                    comandoOriginal.Replace("#2#", "\x02");
                 }
             }
             return comandoOriginal;
@@ -423,16 +422,16 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                             // [ProdutoCodigo1], the second [ProdutoCodigo2] and so on.
                             // StringBuilder.Replace fills every occurrence of that numbered
                             // placeholder.
-                            comando.Replace(string.Format("[ProdutoCodigo{0}]", numeroColunaAtual.ToString()), variacao.CodigoBarrasVariacao);
-                            comando.Replace(string.Format("[ProdutoPaiCodigo{0}]", numeroColunaAtual.ToString()), item.CodigoProduto);
-                            comando.Replace(string.Format("[ProdutoNome{0}]", numeroColunaAtual.ToString()), item.DescricaoProduto);
-                            comando.Replace(string.Format("[VariacaoCodigo{0}]", numeroColunaAtual.ToString()), variacao.CodigoVariacao);
-                            comando.Replace(string.Format("[VariacaoNome{0}]", numeroColunaAtual.ToString()), variacao.DescricaoVariacaoCompleta);
-                            comando.Replace(string.Format("[VariacaoColuna{0}]", numeroColunaAtual.ToString()), variacao.DescricaoVariacaoParteB);
-                            comando.Replace(string.Format("[ProdutoPrecoVenda{0}]", numeroColunaAtual.ToString()), item.PrecoVenda);
-                            comando.Replace(string.Format("[LegendaProduto{0}]", numeroColunaAtual.ToString()), item.LegendaProduto);
-                            comando.Replace(string.Format("[VariacaoLinha{0}]", numeroColunaAtual.ToString()), variacao.DescricaoVariacaoParteA);
-                            comando.Replace(string.Format("[FornecedorCodigo{0}]", numeroColunaAtual.ToString()), OC.DadosFornecedor.CodigoFornecedor);
+                            comando.Replace(string.Format("[ProdutoCodigo{0}]", numeroColunaAtual), variacao.CodigoBarrasVariacao);
+                            comando.Replace(string.Format("[ProdutoPaiCodigo{0}]", numeroColunaAtual), item.CodigoProduto);
+                            comando.Replace(string.Format("[ProdutoNome{0}]", numeroColunaAtual), item.DescricaoProduto);
+                            comando.Replace(string.Format("[VariacaoCodigo{0}]", numeroColunaAtual), variacao.CodigoVariacao);
+                            comando.Replace(string.Format("[VariacaoNome{0}]", numeroColunaAtual), variacao.DescricaoVariacaoCompleta);
+                            comando.Replace(string.Format("[VariacaoColuna{0}]", numeroColunaAtual), variacao.DescricaoVariacaoParteB);
+                            comando.Replace(string.Format("[ProdutoPrecoVenda{0}]", numeroColunaAtual), item.PrecoVenda);
+                            comando.Replace(string.Format("[LegendaProduto{0}]", numeroColunaAtual), item.LegendaProduto);
+                            comando.Replace(string.Format("[VariacaoLinha{0}]", numeroColunaAtual), variacao.DescricaoVariacaoParteA);
+                            comando.Replace(string.Format("[FornecedorCodigo{0}]", numeroColunaAtual), OC.DadosFornecedor.CodigoFornecedor);
 
                             // The instalment price must be filled in here, while numeroColunaAtual
                             // still points at the column just filled.
@@ -1003,7 +1002,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                 // @int(12,90) gives "12", and @int() gives an empty string. A first part that is
                 // not an integer makes Convert throw FormatException.
                 if (valores[0] != "")
-                    resultado = Convert.ToInt32(valores[0]).ToString().Trim();
+                    resultado = Convert.ToInt32(valores[0]).ToString();
                 else
                     resultado = "";
 
@@ -1231,16 +1230,16 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             // no longer hold placeholders, so only the unused slots of the last row change.
             for (int variavel = 1; variavel <= quantidadeColunas; variavel++)
             {
-                comando.Replace(string.Format("[ProdutoCodigo{0}]", variavel.ToString()), "");
-                comando.Replace(string.Format("[ProdutoPaiCodigo{0}]", variavel.ToString()), "");
-                comando.Replace(string.Format("[ProdutoNome{0}]", variavel.ToString()), "");
-                comando.Replace(string.Format("[VariacaoCodigo{0}]", variavel.ToString()), "");
-                comando.Replace(string.Format("[VariacaoNome{0}]", variavel.ToString()), "");
-                comando.Replace(string.Format("[VariacaoColuna{0}]", variavel.ToString()), "");
-                comando.Replace(string.Format("[ProdutoPrecoVenda{0}]", variavel.ToString()), "");
-                comando.Replace(string.Format("[LegendaProduto{0}]", variavel.ToString()), "");
-                comando.Replace(string.Format("[VariacaoLinha{0}]", variavel.ToString()), "");
-                comando.Replace(string.Format("[FornecedorCodigo{0}]", variavel.ToString()), "");
+                comando.Replace(string.Format("[ProdutoCodigo{0}]", variavel), "");
+                comando.Replace(string.Format("[ProdutoPaiCodigo{0}]", variavel), "");
+                comando.Replace(string.Format("[ProdutoNome{0}]", variavel), "");
+                comando.Replace(string.Format("[VariacaoCodigo{0}]", variavel), "");
+                comando.Replace(string.Format("[VariacaoNome{0}]", variavel), "");
+                comando.Replace(string.Format("[VariacaoColuna{0}]", variavel), "");
+                comando.Replace(string.Format("[ProdutoPrecoVenda{0}]", variavel), "");
+                comando.Replace(string.Format("[LegendaProduto{0}]", variavel), "");
+                comando.Replace(string.Format("[VariacaoLinha{0}]", variavel), "");
+                comando.Replace(string.Format("[FornecedorCodigo{0}]", variavel), "");
 
                 comando = BuscarQtdParcelasVariavel(comando, variavel);
 
@@ -1479,7 +1478,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             int coluna3 = colunaCod + 1;
 
             StringBuilder comando = new StringBuilder();
-            string quebraLinha = Convert.ToString('\r');
+            string quebraLinha = "\r";
             int inicio = 0;
             int inicio2 = 0;
 
@@ -1563,7 +1562,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             int totalPorTamanho = 0;
 
             StringBuilder comandoOriginal = new StringBuilder();
-            string quebraLinha = Convert.ToString('\r');
+            string quebraLinha = "\r";
 
             string[] auxComposicaoParteA = pack.ComposicaoParteA.Split(';');
             string[] auxComposicaoParteB = pack.ComposicaoParteB.Split(';');
@@ -1685,7 +1684,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             int coluna3 = colunaCod;
 
             StringBuilder comando = new StringBuilder();
-            string quebraLinha = Convert.ToString('\r');
+            string quebraLinha = "\r";
             int inicio = 0;
             int inicio2 = 0;
 
@@ -1763,7 +1762,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             int totalPorTamanho = 0;
 
             StringBuilder comandoOriginal = new StringBuilder();
-            string quebraLinha = Convert.ToString('\r');
+            string quebraLinha = "\r";
 
             string[] auxComposicaoParteA = pack.ComposicaoParteA.Split(';');
             string[] auxComposicaoParteB = pack.ComposicaoParteB.Split(';');
@@ -1865,7 +1864,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             int coluna3 = colunaCod + 1;
 
             StringBuilder comando = new StringBuilder();
-            string quebraLinha = Convert.ToString('\r');
+            string quebraLinha = "\r";
             int inicio = 0;
             int inicio2 = 0;
 
@@ -1940,7 +1939,7 @@ namespace EtiquetasFENBEDORFornecedor.Interface
             int totalPorTamanho = 0;
 
             StringBuilder comandoOriginal = new StringBuilder();
-            string quebraLinha = Convert.ToString('\r');
+            string quebraLinha = "\r";
 
             string[] auxComposicaoParteA = pack.ComposicaoParteA.Split(';');
             string[] auxComposicaoParteB = pack.ComposicaoParteB.Split(';');
@@ -2079,32 +2078,32 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                                         // tabGeral.
                                         foreach (Control controle in this.Controls)
                                         {
-                                            if (childNode.SelectSingleNode(controle.Name.ToString()) != null)
+                                            if (childNode.SelectSingleNode(controle.Name) != null)
                                             {
-                                                controle.Text = childNode.SelectSingleNode(controle.Name.ToString()).InnerText;
+                                                controle.Text = childNode.SelectSingleNode(controle.Name).InnerText;
                                             }
                                         }
 
                                         foreach (Control controle in this.tabControl1.Controls)
                                         {
-                                            if (childNode.SelectSingleNode(controle.Name.ToString()) != null)
+                                            if (childNode.SelectSingleNode(controle.Name) != null)
                                             {
-                                                controle.Text = childNode.SelectSingleNode(controle.Name.ToString()).InnerText;
+                                                controle.Text = childNode.SelectSingleNode(controle.Name).InnerText;
                                             }
                                         }
 
                                         foreach (Control controle in this.tabGeral.Controls)
                                         {
-                                            if (childNode.SelectSingleNode(controle.Name.ToString()) != null)
+                                            if (childNode.SelectSingleNode(controle.Name) != null)
                                             {
-                                                controle.Text = childNode.SelectSingleNode(controle.Name.ToString()).InnerText;
+                                                controle.Text = childNode.SelectSingleNode(controle.Name).InnerText;
                                             }
                                         }
 
                                         // The form title and the three message texts are required
                                         // elements. If any is missing, SelectSingleNode returns
                                         // null and this line throws.
-                                        this.Text = childNode.SelectSingleNode(this.Name.ToString()).InnerText;
+                                        this.Text = childNode.SelectSingleNode(this.Name).InnerText;
                                         msgImpressoraOffline = childNode.SelectSingleNode("msgImpressoraOffline").InnerText;
                                         msgModeloEtiqueta = childNode.SelectSingleNode("msgModeloEtiqueta").InnerText;
                                         txtModeloPadraoTexto = childNode.SelectSingleNode("txtModeloPadraoTexto").InnerText;

@@ -515,36 +515,36 @@ namespace EtiquetasFENBEDORFornecedor.Interface
                                         // keeps its designer text.
                                         foreach (Control controle in this.Controls)
                                         {
-                                            if (textos.SelectSingleNode(controle.Name.ToString()) != null)
+                                            if (textos.SelectSingleNode(controle.Name) != null)
                                             {
-                                                controle.Text = textos.SelectSingleNode(controle.Name.ToString()).InnerText;
+                                                controle.Text = textos.SelectSingleNode(controle.Name).InnerText;
                                             }
                                         }
                                         foreach (Control controle in tabControl1.Controls)
                                         {
-                                            if (textos.SelectSingleNode(controle.Name.ToString()) != null)
+                                            if (textos.SelectSingleNode(controle.Name) != null)
                                             {
-                                                controle.Text = textos.SelectSingleNode(controle.Name.ToString()).InnerText;
+                                                controle.Text = textos.SelectSingleNode(controle.Name).InnerText;
                                             }
                                         }
                                         foreach (Control controle in tabGeral.Controls)
                                         {
-                                            if (textos.SelectSingleNode(controle.Name.ToString()) != null)
+                                            if (textos.SelectSingleNode(controle.Name) != null)
                                             {
-                                                controle.Text = textos.SelectSingleNode(controle.Name.ToString()).InnerText;
+                                                controle.Text = textos.SelectSingleNode(controle.Name).InnerText;
                                             }
                                         }
                                         foreach (Control controle in panel1.Controls)
                                         {
-                                            if (textos.SelectSingleNode(controle.Name.ToString()) != null)
+                                            if (textos.SelectSingleNode(controle.Name) != null)
                                             {
-                                                controle.Text = textos.SelectSingleNode(controle.Name.ToString()).InnerText;
+                                                controle.Text = textos.SelectSingleNode(controle.Name).InnerText;
                                             }
                                         }
                                         // The form title and every message and header element must
                                         // exist for the chosen language. A missing one throws, and
                                         // the exception is rethrown to the caller.
-                                        this.Text = textos.SelectSingleNode(this.Name.ToString()).InnerText;
+                                        this.Text = textos.SelectSingleNode(this.Name).InnerText;
                                         msgPerdeDados = textos.SelectSingleNode("msgPerdeDados").InnerText;
                                         msgNecessarioIncluir = textos.SelectSingleNode("msgNecessarioIncluir").InnerText;
                                         msgSequenciaInvalida = textos.SelectSingleNode("msgSequenciaInvalida").InnerText;
