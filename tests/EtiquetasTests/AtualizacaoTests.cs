@@ -10,7 +10,7 @@ using Xunit;
 namespace EtiquetasTests
 {
     /// <summary>
-    /// Job 8 against the local FTP stand-in (stubs/ftp), whose folder is $FTP_PASTA.
+    /// The software update against the local FTP stand-in (stubs/ftp), whose folder is $FTP_PASTA.
     /// </summary>
     [Collection("Programa")]
     public class AtualizacaoTests : IDisposable

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Windows.Forms;
-using EtiquetasFENBEDORFornecedor.Logica;
 
 namespace EtiquetasFENBEDORFornecedor.Logica.XML
 {
